@@ -12,9 +12,8 @@ internal static class Launcher
         try
         {
             string dir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-            // Time-stamped to the millisecond, so two launches within the same millisecond share
-            // one file and File.Create overwrites it.
-            string psPath = Path.Combine(Path.GetTempPath(), "PCDNS-jalrevia-" + DateTime.Now.ToString("HHmmssfff") + ".ps1");
+            // Time-stamped and tagged with this process's id, so no two running launchers share one file.
+            string psPath = Path.Combine(Path.GetTempPath(), "PCDNS-jalrevia-" + DateTime.Now.ToString("HHmmssfff") + "-" + Process.GetCurrentProcess().Id + ".ps1");
 
             using (Stream resource = Assembly.GetExecutingAssembly().GetManifestResourceStream("PCDNS.ps1"))
             {
