@@ -9,11 +9,12 @@ internal static class Launcher
     [STAThread]
     static int Main()
     {
+        string psPath = null;
         try
         {
             string dir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
             // Time-stamped and tagged with this process's id, so no two running launchers share one file.
-            string psPath = Path.Combine(Path.GetTempPath(), "PCDNS-jalrevia-" + DateTime.Now.ToString("HHmmssfff") + "-" + Process.GetCurrentProcess().Id + ".ps1");
+            psPath = Path.Combine(Path.GetTempPath(), "PCDNS-jalrevia-" + DateTime.Now.ToString("HHmmssfff") + "-" + Process.GetCurrentProcess().Id + ".ps1");
 
             using (Stream resource = Assembly.GetExecutingAssembly().GetManifestResourceStream("PCDNS.ps1"))
             {
@@ -41,6 +42,10 @@ internal static class Launcher
         {
             MessageBox.Show(ex.Message, "JalreVia Nornelix 商店", MessageBoxButtons.OK, MessageBoxIcon.Error);
             return 1;
+        }
+        finally
+        {
+            if (File.Exists(psPath)) File.Delete(psPath);
         }
     }
 

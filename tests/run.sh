@@ -4,11 +4,11 @@ cd "$(dirname "$0")/.."
 exe=bin/Debug/net48/Launcher.exe dns=bin/Debug/net48/dns.txt
 passed=0 failed=0
 check() { if [ "$1" ]; then passed=$((passed + 1)); else failed=$((failed + 1)); echo "FAIL: $2"; fi; }
-launch() { out=$(PATH=$PWD/stubs:$PATH mono $exe 2>&1); rc=$?; }
+launch() { out=$(TMPDIR=$PWD/bin PATH=$PWD/stubs:$PATH mono $exe 2>&1); rc=$?; }
 
 printf ' 127.0.0.53 \n\n127.0.0.2\n' > $dns
 launch
-check "$([ $rc = 0 ] && grep -qx 'lo DNS servers: 127.0.0.53, 127.0.0.2' <<< "$out" && echo y)" "DNS servers set"
+check "$([ $rc = 0 ] && grep -qx 'lo DNS servers: 127.0.0.53, 127.0.0.2' <<< "$out" && [ ! -e bin/*.ps1 ] && echo y)" "DNS servers set, temp script deleted"
 : > $dns
 launch
 check "$([ $rc = 1 ] && grep -q dns.txt <<< "$out" && echo y)" "empty dns.txt exits 1"
