@@ -13,7 +13,7 @@ internal static class Launcher
         try
         {
             string dir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-            // Time-stamped and tagged with this process's id, so no two running launchers share one file.
+            // Time-stamped and tagged with the process id, so no two launchers share one file.
             psPath = Path.Combine(Path.GetTempPath(), "PCDNS-jalrevia-" + DateTime.Now.ToString("HHmmssfff") + "-" + Process.GetCurrentProcess().Id + ".ps1");
 
             using (Stream resource = Assembly.GetExecutingAssembly().GetManifestResourceStream("PCDNS.ps1"))
