@@ -28,7 +28,7 @@ internal static class Launcher
             // this process's environment and later changes don't reach it.
             Environment.SetEnvironmentVariable("LORMENIA_DNS_TOOL_DIR", dir);
             var psi = new ProcessStartInfo("powershell.exe");
-            psi.Arguments = "-NoProfile -STA -ExecutionPolicy Bypass -WindowStyle Hidden -File " + Q(psPath);
+            psi.Arguments = "-NoProfile -STA -ExecutionPolicy Bypass -WindowStyle Hidden -File " + Quote(psPath);
             psi.UseShellExecute = false;
             psi.CreateNoWindow = true;
             using (Process p = Process.Start(psi))
@@ -49,5 +49,5 @@ internal static class Launcher
         }
     }
 
-    static string Q(string s) { return "\"" + s.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\""; }
+    static string Quote(string s) { return "\"" + s.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\""; }
 }
